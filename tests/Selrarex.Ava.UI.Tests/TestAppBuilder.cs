@@ -1,6 +1,5 @@
 using Avalonia;
 using Avalonia.Headless;
-using Selrarex.Ava.UI;
 
 [assembly: AvaloniaTestApplication(typeof(Selrarex.Ava.UI.Tests.TestAppBuilder))]
 

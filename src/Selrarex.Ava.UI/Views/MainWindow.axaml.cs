@@ -12,12 +12,12 @@ public partial class MainWindow : Window
     public MainWindow()
     {
         InitializeComponent();
-        base.Loaded += MainWindow_Loaded;
+        Loaded += MainWindow_Loaded;
 
         _hideMouseTimer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(2) };
         _hideMouseTimer.Tick += (sender, e) => HideMouse();
 
-        base.PointerMoved += OnPointerMoved;
+        PointerMoved += OnPointerMoved;
     }
 
     private void MainWindow_Loaded(object sender, Avalonia.Interactivity.RoutedEventArgs e)
